@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Selects whether a leaderboard score is shown as a number or time.
+/// </summary>
+public enum LeaderboardType
+{
+    Numeric,
+    Timer
+}

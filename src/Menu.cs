@@ -1,0 +1,35 @@
+using MiniJSON;
+using StripeIAP;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// None is the default value of an unset field.
+/// </summary>
+public enum MenuState
+{
+    None,
+    Game,
+    MainMenu,
+    PauseGame,
+    WinMenu,
+    LooseMenu,
+    LevelSelect
+}
+
+public enum MenuType
+{
+    MainMenu,
+    GameMenu
+}
+
+/// <summary>
+/// Names used as keys for stored player preferences.
+/// </summary>
+public enum PlayerPrefsCollection
+{
+    LevelList,
+    LastCompletedLevel,
+    SoundVolume,
+    RateUs
+}
