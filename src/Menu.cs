@@ -3,6 +3,17 @@ using StripeIAP;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
+public class Menu : MonoBehaviour {
+
+    public static Menu Instance;
+
+    public MenuState state;
+
+    void Awake() {
+        Instance = this;
+    }
+}
+
 /// <summary>
 /// None is the default value of an unset field.
 /// </summary>
