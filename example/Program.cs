@@ -22,7 +22,7 @@ static string Status() {
     SelectLevel select = SelectLevel.Instance;
     Main main = Main.Instance;
     string toasts = string.Join(", ", GameObject.sceneObjects.Where(o => o.GetComponent<Toast>() != null)
-        .Select(o => $"'{o.GetComponent<UILabel>().text}' alpha {o.GetComponent<UILabel>().alpha:0.##}"));
+        .Select(o => o.GetComponent<UILabel>()).Select(label => $"'{label.text}' alpha {label.alpha:0.##}"));
     return $"state {Menu.Instance.state} | level select {On(select.levelSelectContainer.activeSelf)}, game {On(select.gameContainer.activeSelf)}"
         + $" | preview {Active(select.levels)}, level {Active(main.levels)} | engine button {main.engineButton.sprite2D.name}"
         + $" | sound: {Source(SoundPlayer.Instance.soundSource)} | loop: {Source(SoundPlayer.Instance.loopSource)}"
