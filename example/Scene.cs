@@ -35,11 +35,11 @@ public class Scene {
         soundButton.trueSpriteName = "soundOn";
         soundButton.falseSpriteName = "soundOff";
 
-        foreach (GameObject obj in GameObject.sceneObjects.ToList()) {
-            obj.SendMessage("Awake");
-        }
-        foreach (GameObject obj in GameObject.sceneObjects.ToList()) {
-            obj.SendMessage("Start");
+        // Every Awake runs before any Start, as in Unity.
+        foreach (string message in new[] { "Awake", "Start" }) {
+            foreach (GameObject obj in GameObject.sceneObjects.ToList()) {
+                obj.SendMessage(message);
+            }
         }
     }
 
