@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Toast : MonoBehaviour
@@ -16,18 +15,18 @@ public class Toast : MonoBehaviour
 	{
 		// Alpha falls linearly from 1 to 0 over fadeTime seconds; zero fadeTime destroys on first
 		// frame.
-		float num = 1f - (Time.time - startTime) / fadeTime;
-		label.alpha = num;
-		if (num <= 0f)
+		float alpha = 1f - (Time.time - startTime) / fadeTime;
+		label.alpha = alpha;
+		if (alpha <= 0f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	public void SetText(string text)
 	{
 		// SetText must be called before the first Update, or label is null there.
-		label = base.GetComponent<UILabel>();
+		label = GetComponent<UILabel>();
 		label.text = text;
 	}
 }
