@@ -1,6 +1,5 @@
 using MiniJSON;
 using StripeIAP;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class Menu : MonoBehaviour {
